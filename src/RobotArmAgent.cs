@@ -33,6 +33,7 @@ public partial class RobotArmAgent : Agent
     // Start of a new episode "game".
     public override void OnEpisodeBegin()
     {
+        this.Initialize();
         this.S0.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
         this.S1.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, 123));
         this.E0.transform.localRotation = Quaternion.Euler(new Vector3(0, -27, 90));
@@ -66,16 +67,14 @@ public partial class RobotArmAgent : Agent
     // Update the position of the robot based on the input the AI has chosen.
     public override void OnActionReceived(ActionBuffers vectorAction)
     {
-        // Distance is measured before the new rotations are applied, so each reward reflects the
-        // previous action's effect.
-        float distance = Vector3.Distance(target.transform.position, endJoint.transform.position);
-        // Each action is used directly as degrees and replaces the joint's rotation rather than
+        // Each action in -1 to 1 is scaled to degrees and replaces the joint's rotation rather than
         // adding to it.
-        this.S0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[0], new Vector3(0, 0, 1));
-        this.S1.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[1], new Vector3(0, 0, 1));
-        this.E0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[2], new Vector3(0, 1, 0));
-        this.E1.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[3], new Vector3(0, 0, 1));
-        this.W0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[4], new Vector3(0, 0, 1));
+        this.S0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[0] * 180, new Vector3(0, 0, 1));
+        this.S1.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[1] * 180, new Vector3(0, 0, 1));
+        this.E0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[2] * 180, new Vector3(0, 1, 0));
+        this.E1.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[3] * 180, new Vector3(0, 0, 1));
+        this.W0.transform.localRotation = Quaternion.AngleAxis(vectorAction.ContinuousActions[4] * 180, new Vector3(0, 0, 1));
+        float distance = Vector3.Distance(target.transform.position, endJoint.transform.position);
 
         // This penalty does not end the episode and stacks with the distance reward.
         if (endJoint.transform.position.y < -6.0f || endJoint.transform.position.y > 10.0f)
@@ -90,13 +89,14 @@ public partial class RobotArmAgent : Agent
         {
             AddReward(-0.5f);
         }
+        this.previousDistance = distance;
 
         if (distance < 0.1f)
         {
             goal = true;
             // Reaching the target also earns the +0.5 closer reward, for +5.5 in one step.
             AddReward(5.0f);
+            EndEpisode();
         }
-        this.previousDistance = distance;
     }
 }

@@ -23,6 +23,8 @@ namespace Unity.MLAgents
         {
         }
 
+        public void EndEpisode() => OnEpisodeBegin();
+
         public void AddReward(float increment) => reward += increment;
 
         public float GetCumulativeReward() => reward;

@@ -16,7 +16,7 @@ public class RobotArmAgentTests
     float Step()
     {
         float before = agent.GetCumulativeReward();
-        agent.OnActionReceived(new ActionBuffers { ContinuousActions = new float[] { 0, 20, 30, 40, 50 } });
+        agent.OnActionReceived(new ActionBuffers { ContinuousActions = new float[] { 1, .2f, .3f, .4f, .5f } });
         return agent.GetCumulativeReward() - before;
     }
 
@@ -43,20 +43,21 @@ public class RobotArmAgentTests
     public void RewardsFollowTheDistanceAndTheHeight()
     {
         Assert.Equal(0.5f, Step());
+        Assert.Equal(1, agent.S0.transform.rotation.z, 5);
         Assert.Equal(-0.5f, Step());
         agent.S0.transform.localPosition = new Vector3(0, 20, 0);
         Assert.Equal(-5.5f, Step());
     }
 
     [Fact]
-    public void ReachingTheTargetMovesItAtTheNextInitialize()
+    public void ReachingTheTargetEndsTheEpisodeAndMovesIt()
     {
         Vector3 start = agent.target.transform.position;
         agent.Initialize();
         Assert.Equal(start, agent.target.transform.position);
+        Step();
         agent.target.transform.localPosition = agent.endJoint.transform.position;
         Assert.Equal(5.5f, Step());
-        agent.Initialize();
         Vector3 moved = agent.target.transform.position;
         Assert.InRange(moved.x, -0.4f, 0.4f);
         Assert.Equal(0.7f, moved.y);
