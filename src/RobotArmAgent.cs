@@ -37,7 +37,7 @@ public partial class RobotArmAgent : Agent
         this.S0.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
         this.S1.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, 123));
         this.E0.transform.localRotation = Quaternion.Euler(new Vector3(0, -27, 90));
-        this.E1.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, 00));
+        this.E1.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, 0));
         this.W0.transform.localRotation = Quaternion.Euler(new Vector3(0, 90, 85.02f));
         this.endJoint.transform.localRotation = Quaternion.Euler(new Vector3(90, -90, 0));
     }
